@@ -145,8 +145,7 @@ public class localTTS : MonoBehaviour {
         {
             audioToPlay.Add(word);
             // A download starts only when the word is neither a bundled resource nor a cached wav,
-            // though it is queued either way; a clip not yet saved when its turn comes fails to
-            // load.
+            // though it is queued either way.
             if (Resources.Load(word) == null && !File.Exists(Application.persistentDataPath + "/" + word + ".wav"))
             {
                 LoadSpokenWord downloader = new LoadSpokenWord();
