@@ -78,9 +78,9 @@ public class localTTS : MonoBehaviour {
 	
 	void Update () {
 
-        // Words of length one or less are dropped without playing, so empty entries from doubled
-        // spaces never stall the queue.
-        if (audioToPlay.Count > 0 && audioToPlay[0].Length > 1)
+        // Empty entries, from doubled spaces and the final split, are dropped without playing, so
+        // they never stall the queue; every word of one letter or more plays.
+        if (audioToPlay.Count > 0 && audioToPlay[0].Length > 0)
         {
             // Waits out the previous clip's length before starting the next word, so words never
             // overlap.

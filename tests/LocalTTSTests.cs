@@ -14,12 +14,12 @@ public class LocalTTSTests
     [Fact]
     public void PlayStringSpeaksEachWordThenStop()
     {
-        localTTS.PlayString("Hi, Bob! Your dog");
+        localTTS.PlayString("Hi, Bob! I have a dog");
 
         Assert.True(File.Exists(Application.persistentDataPath + "/bob.wav"));
         (string processed, string[] played) = Scene.Run();
-        Assert.Equal("Hi, Bob! Your dog", processed);
-        Assert.Equal(new[] { "hi", "bob", "your", "dog", "_stop_" }, played);
+        Assert.Equal("Hi, Bob! I have a dog", processed);
+        Assert.Equal(new[] { "hi", "bob", "i", "have", "a", "dog", "_stop_" }, played);
     }
 
     [Fact]
