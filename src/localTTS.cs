@@ -186,6 +186,8 @@ public class localTTS : MonoBehaviour {
         // appears mid-number.
         if (number == 0)
             return "zero";
+        if (number < 0)
+            return "minus " + NumberToWords(-number);
 
         string words = string.Empty;
 
@@ -211,7 +213,6 @@ public class localTTS : MonoBehaviour {
             var unitsMap = new[] { "zero", "one", "two", "three", "four", "five", "six", "seven", "eight", "nine", "ten", "eleven", "twelve", "thirteen", "fourteen", "fifteen", "sixteen", "seventeen", "eighteen", "nineteen" };
             var tensMap = new[] { "zero", "ten", "twenty", "thirty", "forty", "fifty", "sixty", "seventy", "eighty", "ninety" };
 
-            // Negative input skips every branch and returns an empty string.
             if (number < 20)
                 words += unitsMap[number];
             else

@@ -47,6 +47,7 @@ public class LocalTTSTests
         Assert.Equal("forty two", localTTS.NumberToWords(42));
         Assert.Equal("two thousand three hundred five", localTTS.NumberToWords(2305));
         Assert.Equal("one million seven", localTTS.NumberToWords(1000007));
+        Assert.Equal("minus forty two", localTTS.NumberToWords(-42));
     }
 
     [Fact]
