@@ -18,13 +18,13 @@ public class steevTTS : MonoBehaviour
    
 
     /// <summary>
-    /// Speaks through the system voice; steevplay is refreshed from the saved setting but does not
-    /// gate speaking here.
+    /// Speaks through the system voice while steevplay, refreshed from the saved setting, is true.
     /// </summary>
     public void Say(string yarn)
     {
         steevplay = GameState.control.steevTTS;
-        Crosstales.RTVoice.Speaker.SpeakNative(yarn);
+        if (steevplay)
+            Crosstales.RTVoice.Speaker.SpeakNative(yarn);
         Debug.Log("steev asked to say ... " + yarn);
     }
 

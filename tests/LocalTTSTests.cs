@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -85,10 +86,15 @@ public class LocalTTSTests
     }
 
     [Fact]
-    public void SteevSaysThroughTheSystemVoice()
+    public void SteevSaysThroughTheSystemVoiceOnlyWhileSwitchedOn()
     {
-        Scene.player.GetComponent<steevTTS>().Say("hello there");
+        steevTTS steev = Scene.player.GetComponent<steevTTS>();
 
-        Assert.Contains("speak: hello there", Scene.Printed());
+        steev.Say("on");
+        steev.switchOff();
+        steev.Say("off");
+        steev.switchOn();
+        steev.Say("on again");
+        Assert.Equal(new[] { "speak: on", "speak: on again" }, Scene.Printed().Where(line => line.StartsWith("speak: ")));
     }
 }
