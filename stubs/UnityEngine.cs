@@ -46,6 +46,7 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
+        internal readonly List<IEnumerator> routines = new List<IEnumerator>();
         internal bool destroyed;
 
         public GameObject(string name)
@@ -68,14 +69,20 @@ namespace UnityEngine
 
         /// <summary>
         /// Calls the method on each component, private ones and those of base classes too, while
-        /// the object is not destroyed.
+        /// the object is not destroyed. After Update, the coroutines started before it go on a step.
         /// </summary>
         public void SendMessage(string methodName)
         {
+            IEnumerator[] waiting = methodName == "Update" ? routines.ToArray() : new IEnumerator[0];
             foreach (Component component in components.ToArray())
             {
                 if (!destroyed)
                     Call(component, methodName);
+            }
+            foreach (IEnumerator routine in waiting)
+            {
+                if (!routine.MoveNext())
+                    routines.Remove(routine);
             }
         }
 
@@ -106,13 +113,12 @@ namespace UnityEngine
     public class MonoBehaviour : Component
     {
         /// <summary>
-        /// Runs the routine to its end: what it waits for here is already loaded.
+        /// Runs the routine to its first yield; the frame after, it goes on from there.
         /// </summary>
         public void StartCoroutine(IEnumerator routine)
         {
-            while (routine.MoveNext())
-            {
-            }
+            if (routine.MoveNext())
+                gameObject.routines.Add(routine);
         }
     }
 
@@ -142,7 +148,7 @@ namespace UnityEngine
         }
     }
 
-    public class WWW
+    public class WWW : IDisposable
     {
         readonly string url;
 
@@ -154,6 +160,10 @@ namespace UnityEngine
         public AudioClip GetAudioClip(bool threeD, bool stream)
         {
             return AudioClip.FromFile(url.Substring("file://".Length));
+        }
+
+        public void Dispose()
+        {
         }
     }
 

@@ -27,9 +27,10 @@ public class LocalTTSTests
     public void PriorityDropsWordsNotYetSpoken()
     {
         localTTS.PlayString("one two");
+        Scene.player.SendMessage("Update");
         localTTS.PlayString("three", true);
 
-        Assert.Equal(new[] { "three", "_stop_" }, Scene.Run().Item2);
+        Assert.Equal(new[] { "one", "three", "_stop_" }, Scene.Run().Item2);
     }
 
     [Fact]
@@ -69,6 +70,7 @@ public class LocalTTSTests
         localTTS.PlayString("hi");
         AudioSource source = Scene.player.GetComponent<AudioSource>();
 
+        Scene.player.SendMessage("Update");
         Scene.player.SendMessage("Update");
         Assert.Equal((1f, 1.3f, source.clip.length), (source.pitch, source.volume, localTTS.timeToWait));
         Scene.Run();
