@@ -35,8 +35,6 @@ public class localTTS : MonoBehaviour {
 
     public static string currentplaystring;
 
-    private WWW request;
-
     public static float timeToWait = 0;
 
 
@@ -259,7 +257,7 @@ public class localTTS : MonoBehaviour {
     {
         string path = "file:///" + Application.persistentDataPath + "/" + file + ".wav";
 
-        request = new WWW(path);
+        WWW request = new WWW(path);
 
         yield return request;
 
