@@ -259,6 +259,9 @@ public class localTTS : MonoBehaviour {
 
         WWW request = new WWW(path);
 
+        // The next word waits while this clip loads; its length replaces the wait once it plays.
+        timeToWait = float.PositiveInfinity;
+
         yield return request;
 
         AudioClip audioTrack = request.GetAudioClip(false, true);
