@@ -265,6 +265,7 @@ public class localTTS : MonoBehaviour {
         yield return request;
 
         AudioClip audioTrack = request.GetAudioClip(false, true);
+        request.Dispose();
 
         // Downloaded clips play at normal pitch and a fixed volume, and resetting speed keeps the
         // wait equal to the clip length.
